@@ -26,8 +26,8 @@ public class JumpTest : MonoBehaviour
         }
         if (Input.GetButton("Horizontal"))
         {
-            // The axis value, from -1 to 1, becomes the spin rate in degrees per second.
-            rb.angularVelocity = Input.GetAxis("Horizontal");
+            // The axis value, from -1 to 1, times rotationSpeed is the spin rate in degrees per second.
+            rb.angularVelocity = Input.GetAxis("Horizontal") * rotationSpeed;
         }
         if (Input.GetButtonDown("Jump"))
         {

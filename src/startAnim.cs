@@ -5,9 +5,11 @@ using UnityEngine;
 public class startAnim : MonoBehaviour
 {
     private Animator triggerAnim;
+    static startAnim crowd;
 
     void Start()
     {
+        crowd = this;
         triggerAnim = GetComponent<Animator>();
         StartCoroutine(RandomReaction());
     }
@@ -19,9 +21,14 @@ public class startAnim : MonoBehaviour
 
     public static void SetCrowd(bool isGood)
     {
+        crowd.SetCrowdInternally(isGood);
     }
     void SetCrowdInternally(bool isGood)
     {
+        if (isGood)
+        {
+            triggerAnim.SetTrigger("posAnim");
+        }
     }
     IEnumerator RandomReaction()
     {
