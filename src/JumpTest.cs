@@ -15,10 +15,6 @@ public class JumpTest : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-
-    }
-    void FixedUpdate()
-    {
         if (Input.GetButtonDown("Fire1"))
         {
             // The body stays out of the physics simulation until Fire1 is pressed.

@@ -36,8 +36,8 @@ public class MenuManager : MonoBehaviour
     }
     public void ShowButtons()
     {
-        // Opened through Cancel, there is no result yet, so the end message stays hidden.
-        GameManager.manager.endMessageImage.gameObject.SetActive(false);
+        // Opened through Cancel, the end message shows only once the run has a result.
+        GameManager.manager.endMessageImage.gameObject.SetActive(!GameManager.manager.isGameOn);
         restartButton.SetActive(true);
     }
     public void Victory()

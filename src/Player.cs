@@ -29,8 +29,8 @@ public class Player : MonoBehaviour
     }
     void OnTriggerEnter2D(Collider2D other)
     {
-        // Reaching the hill-bottom trigger counts as a win.
-        if (other.CompareTag("HillBottom"))
+        // Reaching the hill bottom during the run counts as a win.
+        if (other.CompareTag("HillBottom") && GameManager.manager.isGameOn)
         {
             Ledge.StopJumping(false);
             GameManager.manager.Victory();

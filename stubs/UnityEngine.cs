@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine;
 
-public class Object { public string name; }
+public class Object { }
 public record Sprite(string name);
 public record AudioClip(string name);
 public record WaitForSeconds(float seconds);
@@ -23,7 +23,6 @@ public class GameObject : Object
 
     public GameObject(string name)
     {
-        this.name = name;
         transform = AddComponent<Transform>();
         all.Add(this);
     }
@@ -77,10 +76,10 @@ public class Rigidbody2D : Component
 {
     public bool simulated = true;
     public Vector3 velocity;
-    public float angularVelocity, mass = 1f;
+    public float angularVelocity;
     public void AddForce(Vector3 force, ForceMode2D mode = ForceMode2D.Force)
     {
-        velocity = velocity + force * (simulated ? (mode == ForceMode2D.Impulse ? 1f : Time.deltaTime) / mass : 0f);
+        velocity = velocity + force * (simulated ? (mode == ForceMode2D.Impulse ? 1f : Time.deltaTime) : 0f);
     }
 }
 

@@ -69,7 +69,7 @@ public class GameTests
     {
         var crash = "Distance: 0.00m | Longest Jump: 0.00m | message: fail | buttons: shown | music: -";
         Assert.StartsWith(crash, Run("exit Ledge", "move 30 -10", "crash"));
-        Assert.StartsWith(crash, Run("land"));
+        Assert.StartsWith(crash, Run("land", "enter HillBottom"));
     }
 
     [Fact]
