@@ -15,7 +15,7 @@ public class FailChecker : MonoBehaviour
                 Debug.Log(collision.gameObject);
                 // Skis touching this collider counts as a landing; the run ends and the result is
                 // decided here.
-                Ledge.StopJumping(false);
+                Ledge.SetJumping(false);
                 GameManager.manager.Victory();
             }
         }
@@ -28,7 +28,7 @@ public class FailChecker : MonoBehaviour
             }
             Debug.Log(collision.gameObject.tag);
 
-            Ledge.StopJumping(false);
+            Ledge.SetJumping(false);
             GameManager.manager.FailGame();
         }
     }

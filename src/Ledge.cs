@@ -23,10 +23,10 @@ public class Ledge : MonoBehaviour
     {
         // Leaving the ledge is the take-off.
         jumper = other.transform;
-        StopJumping(true);
+        SetJumping(true);
     }
 
-    public static void StopJumping(bool jumping)
+    public static void SetJumping(bool jumping)
     {
         isJumping = jumping;
     }

@@ -32,7 +32,7 @@ public class Player : MonoBehaviour
         // Reaching the hill bottom during the run counts as a win.
         if (other.CompareTag("HillBottom") && GameManager.manager.isGameOn)
         {
-            Ledge.StopJumping(false);
+            Ledge.SetJumping(false);
             GameManager.manager.Victory();
             startAnim.SetCrowd(true);
         }
